@@ -1,0 +1,11 @@
+<%@ Page AutoEventWireup="true" Inherits="Admin_ManagePPLOrder" %>
+<html>
+<body>
+<form id="form1" runat="server">
+<asp:Repeater ID="rptr" runat="server">
+<ItemTemplate> <asp:LinkButton runat="server" Text='<%# Eval("Category") %>' /></ItemTemplate>
+</asp:Repeater>
+<asp:GridView ID="GridViewReorder" runat="server" />
+</form>
+</body>
+</html>

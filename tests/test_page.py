@@ -1,0 +1,26 @@
+import os, re, shutil, signal, subprocess, time
+
+import pytest, requests
+
+URL = "http://127.0.0.1:8080/managepplorder.aspx"
+DATA = "insert into Category_TBL values (1,'Fruit'),(2,'Tools');" \
+    "insert into SubCat_TBL values (1,1,'Apple',3),(2,1,'Pear',1),(3,1,'Plum',2),(4,2,'Saw',1);"
+
+
+@pytest.fixture(scope="module", autouse=True)
+def server(tmp_path_factory):
+    site = tmp_path_factory.mktemp("site") / "src"
+    shutil.copytree("src", site, ignore=shutil.ignore_patterns("App_Data"))
+    run = subprocess.Popen(["make", "run", f"SITE={site}"], start_new_session=True)
+    for _ in range(60):
+        try:
+            requests.get(URL)
+            yield subprocess.run(["sqlite3", site / "App_Data/obde.db", DATA], check=True)
+            break
+        except OSError:
+            time.sleep(1)
+    os.killpg(run.pid, signal.SIGTERM)
+
+
+def test_lists_every_category():
+    assert re.findall(r"\)\">(\w+)</a>", requests.get(URL).text) == ["Fruit", "Tools"]
