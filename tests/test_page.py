@@ -1,4 +1,4 @@
-import os, re, shutil, signal, subprocess, time
+import html, os, re, shutil, signal, subprocess, time
 
 import pytest, requests
 
@@ -22,5 +22,18 @@ def server(tmp_path_factory):
     os.killpg(run.pid, signal.SIGTERM)
 
 
+def choose(category):
+    page = html.unescape(requests.get(URL).text)
+    fields = dict(re.findall(r'name="(__\w+)" id="\w+" value="([^"]*)"', page))
+    fields["__EVENTTARGET"] = re.search(r"\('([^']+)',''\)\">%s<" % category, page)[1]
+    return re.findall(r"<td>(\w+)</td><td>(\d+)</td>\s*</tr>", requests.post(URL, fields).text)
+
+
 def test_lists_every_category():
     assert re.findall(r"\)\">(\w+)</a>", requests.get(URL).text) == ["Fruit", "Tools"]
+
+
+def test_choosing_a_category_shows_its_subcategories_by_swap_id():
+    assert choose("Fruit") == [("Pear", "1"), ("Plum", "2"), ("Apple", "3")]
+    assert choose("Tools") == [("Saw", "1")]
+
