@@ -37,3 +37,9 @@ def test_choosing_a_category_shows_its_subcategories_by_swap_id():
     assert choose("Fruit") == [("Pear", "1"), ("Plum", "2"), ("Apple", "3")]
     assert choose("Tools") == [("Saw", "1")]
 
+
+def test_reorder_saves_the_places_within_the_chosen_category():
+    choose("Fruit")
+    requests.post(URL + "/GridViewReorders", json={"Reorder": "1||4|3|2"})
+    assert choose("Fruit") == [("Apple", "1"), ("Plum", "4"), ("Pear", "5")]
+    assert choose("Tools") == [("Saw", "1")]
