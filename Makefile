@@ -1,7 +1,7 @@
 SITE = src
 
 test: src/bin/managepplorder.dll
-	python3 -m pytest -q tests
+	pytest-3 -q tests
 
 src/bin/managepplorder.dll: src/*.cs stubs/*.cs
 	mkdir -p src/bin
