@@ -1,6 +1,4 @@
 <%@ Page AutoEventWireup="true" Inherits="Admin_ManagePPLOrder" %>
-<html>
-<body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
 <asp:Repeater ID="rptr" runat="server" OnItemCommand="rptr_ItemCommand">
@@ -22,5 +20,3 @@ for (var i = 1; i < rows.length; i++) {
   };
 }
 </script>
-</body>
-</html>
