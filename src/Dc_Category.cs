@@ -8,9 +8,7 @@ public class Dc_Category
     {
         SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["ObdeToCon"].ConnectionString);
         DataTable tbl = new DataTable();
-        cn.Open();
         new SqlDataAdapter(new SqlCommand("select * from Category_TBL", cn)).Fill(tbl);
-        cn.Close();
         return tbl;
     }
 }

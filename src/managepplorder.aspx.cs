@@ -22,7 +22,11 @@ public class Admin_ManagePPLOrder : System.Web.UI.Page
     protected HtmlForm form1;
 
     Dc_Category objCat = new Dc_Category();
-    public static int CatId;
+    public static int CatId
+    {
+        get { return Convert.ToInt32(HttpContext.Current.Session["CatId"]); }
+        set { HttpContext.Current.Session["CatId"] = value; }
+    }
 
     #region Page Load
 
@@ -56,13 +60,13 @@ public class Admin_ManagePPLOrder : System.Web.UI.Page
         SqlDataAdapter da = new SqlDataAdapter(cmd);
         DataTable tbl = new DataTable();
         cn.Open();
-        da.Fill(tbl);
-        cn.Close();
+        try { da.Fill(tbl); }
+        finally { cn.Close(); }
         GridViewReorder.DataSource = tbl;
         GridViewReorder.DataBind();
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public static void GridViewReorders(string Reorder)
     {
 
@@ -94,8 +98,8 @@ public class Admin_ManagePPLOrder : System.Web.UI.Page
             cmd.ExecuteNonQuery();
             cn.Close();
         }
-        catch (Exception)
-        { }
+        finally
+        { cn.Close(); }
     }
 
     #region Show all category

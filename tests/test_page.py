@@ -22,11 +22,11 @@ def server(tmp_path_factory):
     os.killpg(run.pid, signal.SIGTERM)
 
 
-def choose(category):
-    page = html.unescape(requests.get(URL).text)
+def choose(category, admin=requests):
+    page = html.unescape(admin.get(URL).text)
     fields = dict(re.findall(r'name="(__\w+)" id="\w+" value="([^"]*)"', page))
     fields["__EVENTTARGET"] = re.search(r"\('([^']+)',''\)\">%s<" % category, page)[1]
-    return re.findall(r"<td>(\w+)</td><td>(\d+)</td>\s*</tr>", requests.post(URL, fields).text)
+    return re.findall(r"<td>(\w+)</td><td>(\d+)</td>\s*</tr>", admin.post(URL, fields).text)
 
 
 def test_lists_every_category():
@@ -35,11 +35,12 @@ def test_lists_every_category():
 
 def test_choosing_a_category_shows_its_subcategories_by_swap_id():
     assert choose("Fruit") == [("Pear", "1"), ("Plum", "2"), ("Apple", "3")]
-    assert choose("Tools") == [("Saw", "1")]
 
 
 def test_reorder_saves_the_places_within_the_chosen_category():
-    choose("Fruit")
-    requests.post(URL + "/GridViewReorders", json={"Reorder": "1||4|3|2"})
+    admin = requests.Session()
+    choose("Fruit", admin)
+    choose("Tools")
+    admin.post(URL + "/GridViewReorders", json={"Reorder": "1||4|3|2"})
     assert choose("Fruit") == [("Apple", "1"), ("Plum", "4"), ("Pear", "5")]
     assert choose("Tools") == [("Saw", "1")]
